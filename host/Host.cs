@@ -128,9 +128,8 @@ public static class Host
         PlayerKick kick = Wire(kickBody.AddComponent<PlayerKick>(), "_myBody", body, "_kickBody", kickBody, "_detectiveAnimator", animator);
         PlayerSlider slider = Wire(sliderBody.AddComponent<PlayerSlider>(), "_sliderBody", sliderBody, "_detectiveCollider", collider);
         spin.AddComponent<PlayerSpin>();
-        PlayerMovement movement = Wire(player.AddComponent<PlayerMovement>(), "_playerKick", kick);
         PlayerSound sound = Wire(player.AddComponent<PlayerSound>(), "canRun", true);
-        Wire(movement, "_playerSound", sound);
+        PlayerMovement movement = Wire(player.AddComponent<PlayerMovement>(), "_playerKick", kick, "_playerSound", sound);
         source.clip = sound.runDetective;
         PlayerAnimation animation = Wire(player.AddComponent<PlayerAnimation>(), "_playerMovement", movement, "_playerSound", sound, "_playerSlider", slider, "_playerKick", kick);
         player.AddComponent<PlayerHealthDamageShoot>();
@@ -165,7 +164,7 @@ public static class Host
             + $" | zombies {zombies.Count(z => z != null)} dying {zombies.Count(z => z != null && z.GetComponent<Animator>().GetBool("ZombieDie"))}"
             + $" | platforms {string.Join(",", platforms.Where(p => p.activeSelf).Select(p => p.name.Substring(9) + "@" + p.transform.position.z))}"
             + $" triggerBG {triggerBG.transform.position.z} | "
-            + string.Join(" ", scrollers.Select(s => $"{s.canScrool} {s.GetComponent<Renderer>().material.mainTextureOffset.x:0.000} {s.GetComponent<Renderer>().material.mainTexture.name}"))
+            + string.Join(" ", scrollers.Select(s => (s.canScrool, m: s.GetComponent<Renderer>().material)).Select(s => $"{s.canScrool} {s.m.mainTextureOffset.x:0.000} {s.m.mainTexture.name}"))
             + $" | sliders {musicSlider.value} {sfxSlider.value}");
     }
 

@@ -86,9 +86,7 @@ namespace UnityEngine
         public T GetComponentInChildren<T>()
         {
             T found = GetComponent<T>();
-            foreach (Transform child in transform.children)
-                found = found != null ? found : child.gameObject.GetComponentInChildren<T>();
-            return found;
+            return found != null ? found : transform.children.Select(c => c.gameObject.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
         }
 
         public T GetComponentInParent<T>()
