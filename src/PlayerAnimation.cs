@@ -51,7 +51,10 @@ public class PlayerAnimation : MonoBehaviour
 
     public void SetInvincible()
     {
-        // Ticks every 0.1 s and ends once the counter passes 30, at about 3.0 s of scaled time.
+        // Stops a damage or earlier timer still running and restarts the count, then ticks every
+        // 0.1 s and ends once the counter passes 30, at about 3.0 s of scaled time.
+        CancelInvoke();
+        _contaPisca = 0;
         InvokeRepeating("InvincibleDamageTimer", 0f, 0.1f);
 
         _Invincible = true;
@@ -84,9 +87,10 @@ public class PlayerAnimation : MonoBehaviour
 
     IEnumerator Slide()
     {
-        // Being off the ground during the slide blocks a new jump or slide and lets the slide
-        // sound play.
+        // Being off the ground during the slide blocks a new jump or slide; with canPlay set, as a
+        // jump sets it, the slide sound plays once.
         _playerMovement.isGrounded = false;
+        _playerMovement.canPlay = true;
         detectiveAnimator.SetBool("Slide", true);
 
         yield return new WaitForSeconds(1f); // Waits 1 seconds

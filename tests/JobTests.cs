@@ -46,6 +46,9 @@ public class JobTests
         Assert.Contains("invincible True tint RGBA(1.000, 0.986, 0.823,", status[2]);
         Assert.Contains("lives 3 | invincible True", status[4]);
         Assert.Contains("lives 3 | invincible False tint RGBA(1.000, 1.000, 1.000,", status[5]);
+        // Taken during the damage flash, it still lasts its three seconds.
+        status = Run("Brasilia", "Enemys", "wait 0.5", "CLT", "wait 2.5").status;
+        Assert.Contains("lives 2 | invincible True", status[4]);
     }
 
     [Fact]
