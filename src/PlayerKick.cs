@@ -18,7 +18,7 @@ public class PlayerKick : MonoBehaviour
     {
         if (other.tag == Tags.ENEMIES)
         {
-            _myBody.AddForce(new Vector3(0f, (float)_jumpPower, 0f));
+            _myBody.AddForce(new Vector3(0f, _jumpPower, 0f));
             _detectiveAnimator.SetBool("JumpUp", true);
 
             other.GetComponent<Collider>().enabled = false;
