@@ -11,7 +11,7 @@ using Xunit;
 /// Each test starts a scene as the host does and types lines into it: status[0] is the scene's
 /// first status line, status[i] the one after line i.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     private static (string[] output, string[] status) Run(string scene, params string[] lines)
     {
